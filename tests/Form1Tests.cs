@@ -1,0 +1,158 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The stand-in reads ITUNES_LIBRARY, which is process-wide, and two forms at once break under
+// Mono, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace iPodCleanUp.Tests
+{
+    public class Form1Tests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private Form1 form;
+
+        public Form1Tests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        /// <summary>
+        /// Writes the library file, points the stand-in at it, and opens the form as Program does.
+        /// Each line is source, kind, name, artist, album, track number, bit rate, run time,
+        /// location.
+        /// </summary>
+        private void Open(params string[] lines)
+        {
+            string path = Path.Combine(folder, "library.txt");
+            File.WriteAllLines(path, lines.Select(l => l.Replace('|', '\t')));
+            Environment.SetEnvironmentVariable("ITUNES_LIBRARY", path);
+            form = new Form1();
+            form.Show();
+        }
+
+        private T Find<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        private string Label
+        {
+            get { return Find<Label>("label1").Text; }
+        }
+
+        private string[] Listed(int column)
+        {
+            return form.listView1.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).ToArray();
+        }
+
+        private static void PumpUntil(Func<bool> done)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        private bool WorkerDone()
+        {
+            Thread worker = (Thread)typeof(Form1).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return worker == null || !worker.IsAlive;
+        }
+
+        private void Scan(string button, string endText)
+        {
+            Find<Button>(button).PerformClick();
+            PumpUntil(() => Label.StartsWith(endText));
+        }
+
+        public void Dispose()
+        {
+            if (form != null)
+            {
+                // The worker invokes on the form, so it must end before the form goes.
+                PumpUntil(WorkerDone);
+                form.Dispose();
+            }
+            Environment.SetEnvironmentVariable("ITUNES_LIBRARY", null);
+            Environment.SetEnvironmentVariable("ITUNES_VERSION", null);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void StartWaitsWithTitleLockedOnAndStopOff()
+        {
+            Open();
+            Assert.Equal("Waiting...", Label);
+            Assert.True(Find<RadioButton>("radio_itunes").Checked);
+            Assert.True(Find<CheckBox>("check_title").Checked);
+            Assert.False(Find<CheckBox>("check_title").Enabled);
+            Assert.False(Find<Button>("btn_stop").Enabled);
+        }
+
+        [Fact]
+        public void FindDeadTracksListsFileTracksWithoutAFile()
+        {
+            string here = Path.Combine(folder, "here.mp3");
+            File.WriteAllText(here, "");
+            Open("Library|File|Here|A|B|1|128|3:00|" + here,
+                "Library|File|Missing|A|B|2|128|3:00|" + Path.Combine(folder, "gone.mp3"),
+                "Library|File|Empty|A|B|3|128|3:00|",
+                "Library|URL|Stream|A|B|4|128|3:00|");
+            Scan("btn_dead", "Complete");
+            Assert.Equal(new[] { "Empty", "Missing" }, Listed(0).OrderBy(n => n));
+            Assert.Equal("Complete", Label);
+        }
+
+        [Fact]
+        public void StopEmptiesTheListAndFreesBothFindButtons()
+        {
+            Open("Library|File|One|A|B|1|128|3:00|",
+                "Library|File|Two|A|B|2|128|3:00|");
+            Find<Button>("btn_dead").PerformClick();
+            Find<Button>("btn_stop").PerformClick();
+            PumpUntil(WorkerDone);
+            Assert.Empty(form.listView1.Items);
+            Assert.Equal("Stopped...", Label);
+            Assert.True(Find<Button>("btn_dead").Enabled);
+            Assert.True(Find<Button>("btn_dups").Enabled);
+        }
+
+        [Fact]
+        public void IPodChoiceTurnsFindDeadTracksOff()
+        {
+            Open();
+            Find<RadioButton>("radio_ipod").PerformClick();
+            Assert.False(Find<Button>("btn_dead").Enabled);
+            Find<RadioButton>("radio_itunes").PerformClick();
+            Assert.True(Find<Button>("btn_dead").Enabled);
+        }
+
+        [Fact]
+        public void CtrlASelectsAllAndEnablesDeleteInTheMenu()
+        {
+            Open("Library|File|One|A|B|1|128|3:00|",
+                "Library|File|Two|A|B|2|128|3:00|");
+            Scan("btn_dead", "Complete");
+            ContextMenuStrip menu = form.listView1.ContextMenuStrip;
+            menu.Show(form.listView1, Point.Empty);
+            Assert.False(menu.Items[0].Enabled);
+            menu.Close();
+            form.do_key(form, new KeyEventArgs(Keys.Control | Keys.A));
+            Assert.Equal(2, form.listView1.SelectedItems.Count);
+            menu.Show(form.listView1, Point.Empty);
+            Assert.True(menu.Items[0].Enabled);
+            menu.Close();
+        }
+    }
+}
