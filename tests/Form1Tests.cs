@@ -139,6 +139,32 @@ namespace iPodCleanUp.Tests
         }
 
         [Fact]
+        public void FindDuplicatesListsOnlyTheLowerCopyBySameArtist()
+        {
+            Open("Library|File|Song A|Band|Album1|1|320|3:01|",
+                "Library|File|Song A|Band|Album1|1|128|3:01|",
+                "Library|File|Song A|Other|Album1|1|192|3:01|");
+            Find<CheckBox>("check_artist").Checked = true;
+            Scan("btn_dups", "Complete");
+            Assert.Equal(new[] { "128" }, Listed(3));
+            Assert.Equal(new[] { "Band" }, Listed(1));
+            Assert.EndsWith("1 duplicate tracks found.", Label);
+        }
+
+        [Fact]
+        public void FindDuplicatesOnAnIPodListsOnlyTheIPodsLowerCopy()
+        {
+            Open("Library|File|Song A|Band|Album1|1|320|3:01|",
+                "Library|File|Song A|Band|Album1|1|128|3:01|",
+                "My iPod|File|Song B|Band|Album1|2|256|3:01|",
+                "My iPod|File|Song B|Band|Album1|2|160|3:01|");
+            Find<RadioButton>("radio_ipod").PerformClick();
+            Scan("btn_dups", "Complete");
+            Assert.Equal(new[] { "Song B" }, Listed(0));
+            Assert.Equal(new[] { "160" }, Listed(3));
+        }
+
+        [Fact]
         public void CtrlASelectsAllAndEnablesDeleteInTheMenu()
         {
             Open("Library|File|One|A|B|1|128|3:00|",

@@ -605,7 +605,8 @@ namespace iPodCleanUp
                                         {
                                             // On a match where the kept track has the higher bit
                                             // rate, the current track is queued for removal. Equal
-                                            // bit rates take the else branch.
+                                            // bit rates take the else branch, where the current
+                                            // track is kept and the one kept so far is queued.
                                             if (((IITFileOrCDTrack)trackCollection[new_key]).BitRate > ((IITFileOrCDTrack)oCol[index]).BitRate)
                                             {
                                                 // remove this track!
@@ -617,9 +618,9 @@ namespace iPodCleanUp
                                             {
                                                 // replace with this track
                                                 IITFileOrCDTrack track1 = (IITFileOrCDTrack)oCol[index];
+                                                tracksToRemove.Add(trackCollection[new_key]);
                                                 trackCollection[new_key] = track1;
                                                 count++;
-                                                tracksToRemove.Add(oCol[index]);
                                             }
                                         }
                                     }
