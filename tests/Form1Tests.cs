@@ -101,6 +101,31 @@ namespace iPodCleanUp.Tests
         }
 
         [Fact]
+        public void StartWarnsOnlyBelowITunes8()
+        {
+            foreach (string version in new[] { "7.6", "12.1" })
+            {
+                Environment.SetEnvironmentVariable("ITUNES_VERSION", version);
+                bool warned = false;
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
+                        {
+                            warned = true;
+                            open.Close();
+                        }
+                    };
+                    timer.Start();
+                    Open();
+                }
+                Assert.Equal(version == "7.6", warned);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void FindDeadTracksListsFileTracksWithoutAFile()
         {
             string here = Path.Combine(folder, "here.mp3");

@@ -287,6 +287,7 @@ namespace iPodCleanUp
         {
             iTunesAppClass app = new iTunesAppClass();
             Thread.Sleep(500);
+            CheckiTunesVersion();
             label1.Text = "Waiting...";
             // Checking the iTunes radio raises its CheckedChanged event, which enables the
             // dead-track button.
