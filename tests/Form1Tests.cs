@@ -70,10 +70,10 @@ namespace iPodCleanUp.Tests
             return worker == null || !worker.IsAlive;
         }
 
-        private void Scan(string button, string endText)
+        private void Scan(string button)
         {
             Find<Button>(button).PerformClick();
-            PumpUntil(() => Label.StartsWith(endText));
+            PumpUntil(() => Label.StartsWith("Complete"));
         }
 
         public void Dispose()
@@ -134,7 +134,7 @@ namespace iPodCleanUp.Tests
                 "Library|File|Missing|A|B|2|128|3:00|" + Path.Combine(folder, "gone.mp3"),
                 "Library|File|Empty|A|B|3|128|3:00|",
                 "Library|URL|Stream|A|B|4|128|3:00|");
-            Scan("btn_dead", "Complete");
+            Scan("btn_dead");
             Assert.Equal(new[] { "Empty", "Missing" }, Listed(0).OrderBy(n => n));
             Assert.Equal("Complete", Label);
         }
@@ -170,7 +170,7 @@ namespace iPodCleanUp.Tests
                 "Library|File|Song A|Band|Album1|1|128|3:01|",
                 "Library|File|Song A|Other|Album1|1|192|3:01|");
             Find<CheckBox>("check_artist").Checked = true;
-            Scan("btn_dups", "Complete");
+            Scan("btn_dups");
             Assert.Equal(new[] { "128" }, Listed(3));
             Assert.Equal(new[] { "Band" }, Listed(1));
             Assert.EndsWith("1 duplicate tracks found.", Label);
@@ -184,7 +184,7 @@ namespace iPodCleanUp.Tests
                 "My iPod|File|Song B|Band|Album1|2|256|3:01|",
                 "My iPod|File|Song B|Band|Album1|2|160|3:01|");
             Find<RadioButton>("radio_ipod").PerformClick();
-            Scan("btn_dups", "Complete");
+            Scan("btn_dups");
             Assert.Equal(new[] { "Song B" }, Listed(0));
             Assert.Equal(new[] { "160" }, Listed(3));
         }
@@ -194,7 +194,7 @@ namespace iPodCleanUp.Tests
         {
             Open("Library|File|One|A|B|1|128|3:00|",
                 "Library|File|Two|A|B|2|128|3:00|");
-            Scan("btn_dead", "Complete");
+            Scan("btn_dead");
             ContextMenuStrip menu = form.listView1.ContextMenuStrip;
             menu.Show(form.listView1, Point.Empty);
             Assert.False(menu.Items[0].Enabled);

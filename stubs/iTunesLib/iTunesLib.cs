@@ -50,7 +50,7 @@ namespace iTunesLib
                 IITTrack track;
                 if (fields[1] == "File")
                 {
-                    track = new IITFileOrCDTrack(ITTrackKind.ITTrackKindFile, fields[8]);
+                    track = new IITFileOrCDTrack(fields[8]);
                 }
                 else
                 {
@@ -178,7 +178,7 @@ namespace iTunesLib
     {
         public string Location { get; private set; }
 
-        internal IITFileOrCDTrack(ITTrackKind kind, string location) : base(kind)
+        internal IITFileOrCDTrack(string location) : base(ITTrackKind.ITTrackKindFile)
         {
             Location = location;
         }
