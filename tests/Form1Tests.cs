@@ -146,11 +146,23 @@ namespace iPodCleanUp.Tests
                 "Library|File|Two|A|B|2|128|3:00|");
             Find<Button>("btn_dead").PerformClick();
             Find<Button>("btn_stop").PerformClick();
-            PumpUntil(WorkerDone);
             Assert.Empty(form.listView1.Items);
             Assert.Equal("Stopped...", Label);
             Assert.True(Find<Button>("btn_dead").Enabled);
             Assert.True(Find<Button>("btn_dups").Enabled);
+            // A scan started at once after the stop runs alone: the stopped one does not revive.
+            Scan("btn_dead");
+            Assert.Equal(new[] { "One", "Two" }, Listed(0).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void EscapeDuringAScanClosesTheFormOnceTheWorkerHasEnded()
+        {
+            Open("Library|File|One|A|B|1|128|3:00|");
+            Find<Button>("btn_dead").PerformClick();
+            form.do_key(form, new KeyEventArgs(Keys.Escape));
+            Assert.True(form.IsDisposed);
+            Assert.True(WorkerDone());
         }
 
         [Fact]
@@ -174,6 +186,18 @@ namespace iPodCleanUp.Tests
             Assert.Equal(new[] { "128" }, Listed(3));
             Assert.Equal(new[] { "Band" }, Listed(1));
             Assert.EndsWith("1 duplicate tracks found.", Label);
+        }
+
+        [Fact]
+        public void FindDuplicatesKeepsTracksApartWhoseJoinedFieldsReadAlike()
+        {
+            Open("Library|File|Intro|Various|Top 2|12|256|1:00|",
+                "Library|File|Intro|Various|Top 21|2|256|1:00|");
+            Find<CheckBox>("check_album").Checked = true;
+            Find<CheckBox>("check_track").Checked = true;
+            Scan("btn_dups");
+            Assert.Empty(form.listView1.Items);
+            Assert.EndsWith("0 duplicate tracks found.", Label);
         }
 
         [Fact]

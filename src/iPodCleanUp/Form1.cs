@@ -58,6 +58,7 @@ namespace iPodCleanUp
         {
             InitializeComponent();
             this.KeyUp += new KeyEventHandler(do_key);
+            this.FormClosing += new FormClosingEventHandler(Form1_FormClosing);
            
         }
 
@@ -79,6 +80,13 @@ namespace iPodCleanUp
             {
                 this.Close();
             }
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The worker invokes on this form, so a running scan is stopped and waited for before
+            // the form goes.
+            btn_stop_Click(sender, e);
         }
 
         private void ListViewPopulateSelIndicies()
@@ -409,6 +417,13 @@ namespace iPodCleanUp
             // The worker sees the flag only between tracks, so the track being checked finishes
             // first.
             _shouldStop = true;
+            // The scan buttons come back only once the worker has seen the flag and ended, so a new
+            // scan cannot clear the flag under it. Events are handled meanwhile, as the worker
+            // invokes on this thread.
+            while (worker != null && !worker.Join(10))
+            {
+                Application.DoEvents();
+            }
             ToggleInterface(true);
             listView1.Items.Clear();
             label1.Text = "Stopped...";
@@ -575,16 +590,17 @@ namespace iPodCleanUp
                                         int track_number = oCol[index].TrackNumber;
                                         UpdateLabel("Checking track # " + counter.ToString() + " - " + oCol[index].Name);
                                         // The key joins the checked fields in the order artist,
-                                        // title, album, track number, bit rate, run time, with no
-                                        // separator. With artist "Band", title "Song", track 3 and
-                                        // bit rate 192 checked, the key is "BandSong3192".
+                                        // title, album, track number, bit rate, run time, each
+                                        // followed by a tab, so that one field cannot run into the
+                                        // next. With artist "Band", title "Song", track 3 and bit
+                                        // rate 192 checked, the key is "Band\tSong\t3\t192\t".
                                         string new_key = "";
-                                        if (check_artist.Checked) { new_key += oCol[index].Artist; }
-                                        if (check_title.Checked) { new_key += oCol[index].Name; }
-                                        if (check_album.Checked) { new_key += oCol[index].Album; }
-                                        if (check_track.Checked) { xx = oCol[index].TrackNumber; new_key += xx.ToString(); }
-                                        if (check_bit.Checked) { yy = oCol[index].BitRate; new_key += yy.ToString(); }
-                                        if (check_time.Checked) { new_key += oCol[index].Time; }
+                                        if (check_artist.Checked) { new_key += oCol[index].Artist + "\t"; }
+                                        if (check_title.Checked) { new_key += oCol[index].Name + "\t"; }
+                                        if (check_album.Checked) { new_key += oCol[index].Album + "\t"; }
+                                        if (check_track.Checked) { xx = oCol[index].TrackNumber; new_key += xx.ToString() + "\t"; }
+                                        if (check_bit.Checked) { yy = oCol[index].BitRate; new_key += yy.ToString() + "\t"; }
+                                        if (check_time.Checked) { new_key += oCol[index].Time + "\t"; }
                                         // The first file track seen with a given key becomes the
                                         // kept track for that key.
                                         if (!trackCollection.ContainsKey(new_key))
@@ -627,11 +643,13 @@ namespace iPodCleanUp
                                     }
                                     else
                                     {
-                                        // A stop discards the queued tracks and returns at once,
-                                        // so nothing is listed for a partial scan.
+                                        // A stop discards the queued tracks, ends the scan's
+                                        // loading state and returns at once, so nothing is listed
+                                        // for a partial scan.
                                         tracksToRemove.Clear();
                                         SetupProgress(1);
                                         UpdateLabel("Stopped");
+                                        _isLoading = false;
                                         return;
                                     }
                                 }
