@@ -38,7 +38,7 @@ namespace iPodCleanUp
             this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.deletsSongssToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteSongsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.check_time = new System.Windows.Forms.CheckBox();
             this.check_bit = new System.Windows.Forms.CheckBox();
@@ -112,17 +112,17 @@ namespace iPodCleanUp
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.deletsSongssToolStripMenuItem});
+            this.deleteSongsToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(157, 26);
             this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
-            // deletsSongssToolStripMenuItem
+            // deleteSongsToolStripMenuItem
             // 
-            this.deletsSongssToolStripMenuItem.Name = "deletsSongssToolStripMenuItem";
-            this.deletsSongssToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
-            this.deletsSongssToolStripMenuItem.Text = "Delete Song(s)";
-            this.deletsSongssToolStripMenuItem.Click += new System.EventHandler(this.deletsSongssToolStripMenuItem_Click);
+            this.deleteSongsToolStripMenuItem.Name = "deleteSongsToolStripMenuItem";
+            this.deleteSongsToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
+            this.deleteSongsToolStripMenuItem.Text = "Delete Song(s)";
+            this.deleteSongsToolStripMenuItem.Click += new System.EventHandler(this.deleteSongsToolStripMenuItem_Click);
             // 
             // groupBox1
             // 
@@ -327,7 +327,7 @@ namespace iPodCleanUp
         private System.Windows.Forms.Button btn_dead;
         private System.Windows.Forms.Button btn_dups;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem deletsSongssToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteSongsToolStripMenuItem;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel1;

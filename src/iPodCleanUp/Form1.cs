@@ -700,7 +700,7 @@ namespace iPodCleanUp
             MessageBox.Show("This feature is only available in the paid version.");
         }
 
-        private void deletsSongssToolStripMenuItem_Click(object sender, EventArgs e)
+        private void deleteSongsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _shouldStop = false;
             ToggleInterface(false);
