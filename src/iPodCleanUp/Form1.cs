@@ -573,8 +573,6 @@ namespace iPodCleanUp
 
                             SetupProgress(max);
                             ipod_name = oSource.Name;
-                            int xx;
-                            int yy;
                             // iTunes collections are indexed from 1, so the loop runs from Count
                             // down to 1.
                             for (int index = max; index > 0; index--)
@@ -587,7 +585,6 @@ namespace iPodCleanUp
                                     {
                                         counter++;
                                         IncrementProgress();
-                                        int track_number = oCol[index].TrackNumber;
                                         UpdateLabel("Checking track # " + counter.ToString() + " - " + oCol[index].Name);
                                         // The key joins the checked fields in the order artist,
                                         // title, album, track number, bit rate, run time, each
@@ -598,8 +595,8 @@ namespace iPodCleanUp
                                         if (check_artist.Checked) { new_key += oCol[index].Artist + "\t"; }
                                         if (check_title.Checked) { new_key += oCol[index].Name + "\t"; }
                                         if (check_album.Checked) { new_key += oCol[index].Album + "\t"; }
-                                        if (check_track.Checked) { xx = oCol[index].TrackNumber; new_key += xx.ToString() + "\t"; }
-                                        if (check_bit.Checked) { yy = oCol[index].BitRate; new_key += yy.ToString() + "\t"; }
+                                        if (check_track.Checked) { new_key += oCol[index].TrackNumber.ToString() + "\t"; }
+                                        if (check_bit.Checked) { new_key += oCol[index].BitRate.ToString() + "\t"; }
                                         if (check_time.Checked) { new_key += oCol[index].Time + "\t"; }
                                         // The first file track seen with a given key becomes the
                                         // kept track for that key.
@@ -624,19 +621,17 @@ namespace iPodCleanUp
                                             // rate, the current track is queued for removal. Equal
                                             // bit rates take the else branch, where the current
                                             // track is kept and the one kept so far is queued.
-                                            if (((IITFileOrCDTrack)trackCollection[new_key]).BitRate > ((IITFileOrCDTrack)oCol[index]).BitRate)
+                                            if (trackCollection[new_key].BitRate > oCol[index].BitRate)
                                             {
                                                 // remove this track!
-                                                IITFileOrCDTrack track1 = (IITFileOrCDTrack)oCol[index];
                                                 count++;
                                                 tracksToRemove.Add(oCol[index]);
                                             }
                                             else
                                             {
                                                 // replace with this track
-                                                IITFileOrCDTrack track1 = (IITFileOrCDTrack)oCol[index];
                                                 tracksToRemove.Add(trackCollection[new_key]);
-                                                trackCollection[new_key] = track1;
+                                                trackCollection[new_key] = oCol[index];
                                                 count++;
                                             }
                                         }
@@ -663,7 +658,7 @@ namespace iPodCleanUp
                                 IITFileOrCDTrack t = (IITFileOrCDTrack)tracksToRemove[i];
                                 UpdateLabel("Adding " + t.Name + " to list");
                                 IncrementProgress();
-                                AddTrackToList((IITFileOrCDTrack)tracksToRemove[i]);
+                                AddTrackToList(t);
                             }
                             UpdateLabel("Checked " + counter.ToString() + " tracks and " + count.ToString() + " duplicate tracks found.");
                             SetupProgress(1);
